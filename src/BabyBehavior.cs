@@ -8,7 +8,7 @@ public class BabyBehavior : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        SingeltonBase<SoundManager>.Instance.PlaySound(GameManager.SoundState.BABYCRYINGSOUND);
+        SingletonForScripts<SoundManagerNew>.Instance.PlaySound(GameManager.SoundState.BABYCRYINGSOUND);
 
     }
 

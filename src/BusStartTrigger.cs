@@ -31,7 +31,7 @@ public class BusStartTrigger : MonoBehaviour
             {
                 SingletonForScripts<References>.Instance.trafficCarsContainer.SetActive(false);
             }
-            SingeltonBase<SoundManager>.Instance.PlaySound(GameManager.SoundState.BUSENGINESOUND);
+            SingletonForScripts<SoundManagerNew>.Instance.PlaySound(GameManager.SoundState.BUSENGINESOUND);
         }
         else if (collider.gameObject.name.Contains("Girl"))
         {

@@ -29,7 +29,7 @@ public class BusStopTask : MonoBehaviour
 
     void EndTask()
     {
-        FindObjectOfType<BussMove>().BusMove = true;
+        FindObjectOfType<SchoolBusMove>().BusMove = true;
         GameObject.FindWithTag("Player").GetComponent<PlayerController>().isBusy = false;
         Invoke("ShowEnd", 3f);
     }

@@ -24,6 +24,7 @@ public class PopulationManager : MonoBehaviour
     void InstantiatePopulation()
     {
         if (populationObject.Length == 0) return;
+        List<PopulationObject> remaining = new List<PopulationObject>(populationObject);
         // Each spawn consumes one spawner point, so the spawner needs at least populationCount
         // points.
         for (int i = 0; i < populationCount; i++)
@@ -37,14 +38,15 @@ public class PopulationManager : MonoBehaviour
             {
                 int index = Random.Range(0, objectsCount.Count);
                 // Each spawn uses up one unit of that type's quota. A type whose quota reaches
-                // zero is dropped from the draw.
+                // zero is dropped from the draw, from remaining too, so that index keeps naming
+                // the same type in both lists.
                 objectsCount[index] -= 1;
+                _object = remaining[index];
                 if (objectsCount[index] <= 0)
                 {
                     objectsCount.RemoveAt(index);
+                    remaining.RemoveAt(index);
                 }
-
-                _object = populationObject[index];
             }
 
             GameObject temp = Instantiate(_object.NPC, spawner.GetSpawnPosition(), Quaternion.identity);

@@ -69,6 +69,12 @@ public class SoundManagerNew : SingletonForScripts<SoundManagerNew>
     [SerializeField]
     AudioClip upgrade;
 
+    [SerializeField]
+    AudioClip babyCrying;
+
+    [SerializeField]
+    AudioClip busEngine;
+
     public bool isDualAudio;
     public enum BGM
     {
@@ -188,6 +194,18 @@ public class SoundManagerNew : SingletonForScripts<SoundManagerNew>
         }
     }
 
+
+    public void PlaySound(GameManager.SoundState soundState)
+    {
+        if(soundState.Equals(GameManager.SoundState.BABYCRYINGSOUND))
+        {
+            sfxAudioSource.PlayOneShot(babyCrying);
+        }
+        else if(soundState.Equals(GameManager.SoundState.BUSENGINESOUND))
+        {
+            sfxAudioSource.PlayOneShot(busEngine);
+        }
+    }
 
     public void PlayBGMSound(BGM sound)
     {

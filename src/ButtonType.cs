@@ -1,0 +1,5 @@
+public enum ButtonType
+{
+    UseButton,
+    PickupButton
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InteractionManager : MonoBehaviour
+{
+    public GameObject ToPickUp;
+}

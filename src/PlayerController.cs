@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PlayerController : MonoBehaviour
+{
+    public bool isBusy;
+    public bool isRun;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WashTask : MonoBehaviour
+{
+    public bool hasCloths;
+}
