@@ -3,24 +3,7 @@
 using System;
 using UnityEngine;
 
-Level level = new Level("Put the meat on the grill and cook it", "Serve the barbecue");
-level.quest.totalTasks = 2;
-
-GameObject grill = new GameObject("BBQ");
-grill.transform.position = new Vector3(5f, 0f, 5f);
-grill.AddComponent<AudioSource>();
-BBQTask bbq = grill.AddComponent<BBQTask>();
-bbq.smoke = Level.Child("Smoke", grill);
-bbq.smoke.SetActive(false);
-bbq.finalposition = Level.Child("FinalPosition", grill, new Vector3(0f, 0f, -1f)).transform;
-bbq.tc = grill.AddComponent<BoxCollider>();
-bbq.tc.enabled = false;
-
-GameObject meat = Level.Child("Meat", level.player, new Vector3(0.3f, 1f, 0.2f));
-meat.tag = "PickupItem";
-DropTask drop = meat.AddComponent<DropTask>();
-drop.DropPosition = Level.Child("DropPosition", grill, new Vector3(0f, 1f, 0f)).transform;
-level.player.GetComponent<InteractionManager>().ToPickUp = meat;
+BarbecueLevel level = new BarbecueLevel();
 Host.Frame();
 
 void Show(string step)
@@ -29,17 +12,17 @@ void Show(string step)
     Console.WriteLine($"    dialog: {level.Dialog ?? "(hidden)"}");
     Console.WriteLine($"    objective: {level.objectiveText.text}");
     Console.WriteLine($"    quest: {level.quest.tasksDone} of {level.quest.totalTasks} tasks done, level complete: {level.levelComplete.activeSelf}");
-    Console.WriteLine($"    player busy: {level.PlayerBusy}, smoke: {bbq.smoke.activeSelf}, meat at {meat.transform.position}");
+    Console.WriteLine($"    player busy: {level.PlayerBusy}, smoke: {level.bbq.smoke.activeSelf}, meat at {level.meat.transform.position}");
 }
 
 Show("The level starts");
-bbq.BBQ();
+level.bbq.BBQ();
 Show("Use pressed with no meat on the grill");
 Host.Run(3.2f);
 Show("Three seconds later");
-drop.Drop();
+level.meatDrop.Drop();
 Show("The meat is dropped on the grill");
-bbq.BBQ();
+level.bbq.BBQ();
 Show("Use pressed again: cooking");
 Host.Run(3.2f);
 Show("Three seconds later");
