@@ -178,6 +178,9 @@ public class VehicleAndTownTests
         Host.Run(0.2f);
         Assert.Equal(System.Math.Min(1f, agent.velocity.magnitude), npc.GetComponent<Animator>().GetFloat("Speed"), 3);
 
+        npc.SendMessage("OnCollisionEnter", new Collision(GameObject.FindWithTag("Player")));
+        Assert.Equal(90f, npc.transform.eulerAngles.y, 2);
+
         population.DisableNPC();
         Assert.False(agent.enabled || npc.GetComponent<Animator>().enabled);
         Vector3 stoppedAt = npc.transform.position;
