@@ -128,7 +128,6 @@ namespace UnityEngine
         internal virtual Component CloneTo(GameObject target)
         {
             Component c = (Component)MemberwiseClone();
-            c.destroyed = false;
             target.Attach(c);
             return c;
         }
