@@ -29,7 +29,7 @@ public class BBQTask : MonoBehaviour
             dobbq = true;
             Invoke("EndTask", 3f);
         }
-        else if(!show)
+        else if(!dobbq && !show)
         {
             SingletonForScripts<TutorialManager>.Instance.DialogBox(true, "place meat on bbq grill");
             show = true;

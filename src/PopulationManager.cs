@@ -67,11 +67,20 @@ public class PopulationManager : MonoBehaviour
             total = 1;
         }
 
+        int assigned = 0;
         for (int i = 0; i < populationObject.Length; i++)
         {
             // Each count is truncated. For frequencies 30 and 70 with populationCount 10, the
             // counts are 3 and 7. If all frequencies are zero, every count is 0.
             objectsCount.Add((int) (populationObject[i].Frequency * populationCount / (float) total));
+            assigned += objectsCount[i];
+        }
+
+        // What truncation leaves short of populationCount goes one to each type in turn, so the
+        // quotas last for every spawn.
+        for (int i = 0; populationObject.Length > 0 && assigned < populationCount; i++, assigned++)
+        {
+            objectsCount[i % populationObject.Length] += 1;
         }
     }
 }

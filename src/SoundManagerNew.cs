@@ -76,6 +76,7 @@ public class SoundManagerNew : SingletonForScripts<SoundManagerNew>
     AudioClip busEngine;
 
     public bool isDualAudio;
+    static SoundManagerNew persistentInstance;
     public enum BGM
     {
         NONE,
@@ -127,6 +128,13 @@ public class SoundManagerNew : SingletonForScripts<SoundManagerNew>
 
     void Awake()
     {
+        // The manager kept across scene loads stays the only one; a scene loaded again drops its own.
+        if (persistentInstance)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        persistentInstance = this;
         DontDestroyOnLoad(gameObject);
       
         AssignSoundReferences();

@@ -49,6 +49,10 @@ public class SystemTests
         Assert.True(bgm.mute);
         sound.UnMuteBGM();
         Assert.False(bgm.mute);
+
+        // The scene is loaded again: its own manager leaves, and only the one kept stays.
+        Assert.False(Play.SoundManager());
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<SoundManagerNew>());
     }
 
     [Fact]

@@ -135,26 +135,23 @@ public class VehicleAndTownTests
         return npc;
     }
 
-    [Fact]
-    public void TownIsPopulatedByTheFrequenciesAtDistinctPoints()
+    [Theory]
+    [InlineData(new[] { 30, 70 }, new[] { 3, 7 })]
+    [InlineData(new[] { 1, 1, 1 }, new[] { 4, 3, 3 })]
+    public void TownIsPopulatedByTheFrequenciesAtDistinctPoints(int[] frequencies, int[] counts)
     {
         new Level();
         GameObject town = Level.Hidden("Population");
         PopulationManager manager = town.AddComponent<PopulationManager>();
         Play.Set(manager, "populationCount", 10);
-        manager.populationObject = new[]
-        {
-            new PopulationObject { NPC = NpcPrefab("Man", false), Frequency = 30 },
-            new PopulationObject { NPC = NpcPrefab("Woman", false), Frequency = 70 }
-        };
+        manager.populationObject = frequencies.Select((f, i) => new PopulationObject { NPC = NpcPrefab("Type" + i + "-", false), Frequency = f }).ToArray();
         manager.spawner = Level.Child("Spawner", town).AddComponent<PopulationSpawner>();
         for (int i = 0; i < 10; i++) manager.spawner.targetPositions.Add(Level.Child("Point" + i, town, new Vector3(i, 0f, 0f)).transform);
         town.SetActive(true);
         Host.Frame();
 
         Transform[] npcs = Object.FindObjectsOfType<NPCPopulation>().Select(n => n.transform).ToArray();
-        Assert.Equal(3, npcs.Count(n => n.name.StartsWith("Man")));
-        Assert.Equal(7, npcs.Count(n => n.name.StartsWith("Woman")));
+        Assert.Equal(counts, frequencies.Select((f, i) => npcs.Count(n => n.name.StartsWith("Type" + i + "-"))));
         Assert.Equal(10, npcs.Select(n => n.position.x).Distinct().Count());
     }
 
