@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 15: the household tasks.</summary>
+/// <summary>The household tasks.</summary>
 public class HouseholdTaskTests
 {
     static Level NewLevel() { return new Level("First", "Second", "Third", "Fourth"); }

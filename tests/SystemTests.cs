@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 21 to 25: sound, the in-app purchase, quality, the HUD effects and timed removal.</summary>
+/// <summary>Sound, the in-app purchase, quality, the HUD effects and timed removal.</summary>
 public class SystemTests
 {
     [Theory]

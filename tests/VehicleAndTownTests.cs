@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 
-/// <summary>Jobs 16 to 20: the school bus, the bus stop, the drive to school and the town.</summary>
+/// <summary>The school bus, the bus stop, the drive to school and the town.</summary>
 public class VehicleAndTownTests
 {
     static NavMeshAgent Child(string name, float x, out GameObject child)
