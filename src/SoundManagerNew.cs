@@ -270,44 +270,32 @@ public class SoundManagerNew : SingletonForScripts<SoundManagerNew>
 
     AudioClip GetBGMSound(BGM requiredBGMSound)
     {
-        AudioClip sound;
-        sound = bgmSounds[requiredBGMSound];
-        return sound;
+        return bgmSounds[requiredBGMSound];
     }
 
     AudioClip GetPlayerSound(PlayerSound requiredPlayerSound)
     {
-        AudioClip sound;
-        sound = playerSounds[requiredPlayerSound];
-        return sound;
+        return playerSounds[requiredPlayerSound];
     }
 
     AudioClip GetNPCSound(NPCSound requiredNPCSound)
     {
-        AudioClip sound;
-        sound = npcSounds[requiredNPCSound];
-        return sound;
+        return npcSounds[requiredNPCSound];
     }
 
     AudioClip GetEnvironmentSound(EnvironmentSound requiredEnvironmentSound)
     {
-        AudioClip sound;
-        sound = envSounds[requiredEnvironmentSound];
-        return sound;
+        return envSounds[requiredEnvironmentSound];
     }
 
     AudioClip GetFollySound(FollySound requiredFollySound)
     {
-        AudioClip sound;
-        sound = follySounds[requiredFollySound];
-        return sound;
+        return follySounds[requiredFollySound];
     }
 
     AudioClip GetGameSound(GameSound requiredGameSound)
     {
-        AudioClip sound;
-        sound = gameSounds[requiredGameSound];
-        return sound;
+        return gameSounds[requiredGameSound];
     }
 
     public void MuteAudio()
