@@ -22,9 +22,9 @@ public class DropMeat : MonoBehaviour
             GetComponent<BoxCollider>().enabled = false;
             GameObject.FindGameObjectWithTag("Player").GetComponent<Animator>().SetBool("holdBag", false);
             GameObject.FindGameObjectWithTag("Player").GetComponent<Animator>().SetTrigger("pickBag");
-            GameObject MeatObj = Instantiate(meat) as GameObject;
+            GameObject MeatObj = Instantiate(meat);
             MeatObj.transform.parent = transform;
-            MeatObj.transform.localPosition = new Vector3(0f, 0f, 0f);
+            MeatObj.transform.localPosition = Vector3.zero;
             MeatObj.transform.localEulerAngles = new Vector3(90f, 0, 0);
             Invoke("ResetPlayer", 3f);
             // The spot being dropped now already has dropped set, so whichever spot is filled last

@@ -184,7 +184,7 @@ public class DropTask : MonoBehaviour
                 else if (gameObject.name == "Deco4")
                 {
                     transform.localPosition = new Vector3(0.5f, -0.5f, 0.25f);
-                    transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+                    transform.localEulerAngles = Vector3.zero;
                     GameObject.Find("Deco5").GetComponent<BoxCollider>().enabled = true;
                 }
                 else if (gameObject.name == "Deco5")

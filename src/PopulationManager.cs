@@ -72,7 +72,7 @@ public class PopulationManager : MonoBehaviour
         {
             // Each count is truncated. For frequencies 30 and 70 with populationCount 10, the
             // counts are 3 and 7. If all frequencies are zero, every count is 0.
-            objectsCount.Add((int) (populationObject[i].Frequency * populationCount / (float) total));
+            objectsCount.Add((int) (populationObject[i].Frequency * populationCount / total));
             assigned += objectsCount[i];
         }
 
