@@ -38,14 +38,14 @@ public class NPCPopulation : MonoBehaviour
     {
         float x = Random.Range(-moveRadious, moveRadious);
         float z = Random.Range(-moveRadious, moveRadious);
-        Vector3 temp = transform.position + new Vector3(x, 0, z);
+        Vector3 target = transform.position + new Vector3(x, 0, z);
 
-        temp.x = Mathf.Clamp(temp.x, xLimmits.x, xLimmits.y);
-        temp.z = Mathf.Clamp(temp.z, zLimmits.x, zLimmits.y);
+        target.x = Mathf.Clamp(target.x, xLimmits.x, xLimmits.y);
+        target.z = Mathf.Clamp(target.z, zLimmits.x, zLimmits.y);
 
         if (agent && agent.isActiveAndEnabled && !agent.isStopped)
         {
-            agent.SetDestination(temp);
+            agent.SetDestination(target);
         }
         else
         {
@@ -55,7 +55,7 @@ public class NPCPopulation : MonoBehaviour
             }
         }
 
-        _flag.transform.position = temp;
+        _flag.transform.position = target;
         // Reschedules itself, so each NPC runs one self-repeating chain. CancelInvoke in
         // Enable/Disable is what ends it.
         Invoke("MoveTowardTarget", Random.Range(minIdleTime, maxIdleTime));

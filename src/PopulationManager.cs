@@ -49,8 +49,8 @@ public class PopulationManager : MonoBehaviour
                 }
             }
 
-            GameObject temp = Instantiate(_object.NPC, spawner.GetSpawnPosition(), Quaternion.identity);
-            temp.transform.parent = transform;
+            GameObject npc = Instantiate(_object.NPC, spawner.GetSpawnPosition(), Quaternion.identity);
+            npc.transform.parent = transform;
         }
     }
 
